@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class Ricochet : MonoBehaviour {
+	public float bounciness;
+	public static float temp;
+	// Use this for initialization
+	void Start () {
+		// Static value is shared, so the last Ricochet to start sets bounciness for every pad.
+		temp = bounciness;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}
