@@ -49,8 +49,7 @@ public class Game {
 		string[] words = line.Split (' ');
 		Input.held.Clear ();
 		foreach (string word in words) {
-			KeyCode key;
-			if (Enum.TryParse (word, out key) && Enum.IsDefined (key)) Input.held.Add (key);
+			if (Enum.IsDefined (typeof (KeyCode), word)) Input.held.Add (Enum.Parse<KeyCode> (word));
 		}
 		Send ("FixedUpdate");
 		Rigidbody ball = Find ("Player").GetComponent<Rigidbody> ();

@@ -75,7 +75,7 @@ namespace UnityEngine {
 		}
 		public void SetActive (bool value) { activeSelf = value; }
 		public bool CompareTag (string otherTag) { return tag == otherTag; }
-		public T AddComponent<T> () where T : Component, new() {
+		public T AddComponent<T> () where T : Component, new () {
 			T component = new T { gameObject = this };
 			components.Add (component);
 			return component;

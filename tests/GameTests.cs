@@ -19,7 +19,7 @@ public class GameTests {
 
 	[Fact]
 	public void KeysRollTheBallAndTheCameraKeepsItsOffset () {
-		Play ("W D", "W D", "A S");
+		Play ("W D", "W D", "A S 3");
 		Assert.Equal (new Vector3 (0.4f, 0f, 0.4f), Ball ().position);
 		Assert.Equal (Ball ().position + new Vector3 (0f, 10f, -10f), Game.Find ("MainCamera").transform.position);
 	}
