@@ -39,9 +39,9 @@ public class PlayerController : MonoBehaviour {
         }
         if (other.gameObject.CompareTag("Ricochet"))
         {
-            // Reverses and scales velocity by the last Ricochet bounciness; 0.8 turns (5,0,0) into
+            // Reverses and scales velocity by the hit pad's bounciness; 0.8 turns (5,0,0) into
             // (-4,0,0).
-            rb.velocity = -Ricochet.temp * rb.velocity;
+            rb.velocity = -other.GetComponent<Ricochet>().bounciness * rb.velocity;
         }
         if (other.gameObject.CompareTag("Death"))
         {

@@ -5,7 +5,7 @@ public class Ricochet : MonoBehaviour {
 	public static float temp;
 	// Use this for initialization
 	void Start () {
-		// Static value is shared, so the last Ricochet to start sets bounciness for every pad.
+		// Static value is shared, so it holds the bounciness of the last Ricochet to start.
 		temp = bounciness;
 	}
 	

@@ -1,5 +1,4 @@
 // A plain stand-in for the Unity engine: only the members that src/ and example/Game.cs call.
-// No physics, rendering or sound device: the host runs the frames and delivers the triggers.
 using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;

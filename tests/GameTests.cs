@@ -46,6 +46,9 @@ public class GameTests {
 	public void RicochetReversesAndScalesVelocity () {
 		Play ("D", "D", "D", "D", "D");
 		Assert.Equal (new Vector3 (5f, 0f, 0f), Ball ().velocity);
+		GameObject pad = new GameObject ();
+		pad.AddComponent<Ricochet> ().bounciness = 0.5f;
+		pad.SendMessage ("Start");
 		Game.Frame ("Ricochet");
 		Assert.Equal (new Vector3 (-4f, 0f, 0f), Ball ().velocity);
 	}
