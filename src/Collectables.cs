@@ -5,7 +5,7 @@ public class Collectables : MonoBehaviour {
 	void Start () {
 		for (int i = 0; i < 9; i++) {
 			// Nine items spawn along the far edge z=38 at random x between 0.5 and 38.
-			Vector3 Position = new Vector3 (Random.Range (4 * 0.125f, 38f), 0.5f, 38f);
+			Vector3 Position = new Vector3 (Random.Range (0.5f, 38f), 0.5f, 38f);
 			Instantiate (Collectable, Position, Quaternion.identity);
 		}
 
