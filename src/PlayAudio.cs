@@ -3,10 +3,10 @@ using UnityEngine;
 public class PlayAudio : MonoBehaviour {
 	public AudioClip sd1;
 	public float volume;
-	private AudioSource audio1;
+	private AudioSource audioSource;
 	void OnTriggerEnter(){
 		// Needs an AudioSource on this object, or PlayOneShot throws.
-		audio1=GetComponent<AudioSource>();
-		audio1.PlayOneShot (sd1, volume);
+		audioSource=GetComponent<AudioSource>();
+		audioSource.PlayOneShot (sd1, volume);
 	}
 	}
