@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class Ricochet : MonoBehaviour {
 	public float bounciness;
-	public static float temp;
+	public static float lastBounciness;
 	// Use this for initialization
 	void Start () {
 		// Static value is shared, so it holds the bounciness of the last Ricochet to start.
-		temp = bounciness;
+		lastBounciness = bounciness;
 	}
 	
 	// Update is called once per frame
